@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class VisibleScript : MonoBehaviour {
+
+	public bool isVis;
+	SpriteRenderer render;
+	// Use this for initialization
+	void Start () {
+		render = (SpriteRenderer)gameObject.GetComponent ("SpriteRenderer");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		isVis = render.isVisible;
+	}
+	/// <summary>
+	/// Disabling stops Update, so isVis keeps its last value while off-screen.
+	/// </summary>
+	void OnBecameInvisible(){
+		enabled = false;
+	}
+	void OnBecameVisible(){
+		enabled = true;
+	}
+}
