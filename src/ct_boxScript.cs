@@ -30,7 +30,7 @@ public class ct_boxScript : MonoBehaviour
 			// Animation and sound play on every first push, even for normal boxes.
 			box.anim.SetBool("isPush",true);
 			box.source.audio.PlayOneShot(box.sound);
-			if (box.type == BOXTYPE.NORMAL) return;
+			if (box.type == S4C3Box.BoxType.None) return;
 			
 			// box.isActive is not cleared by reset here, so the key is revealed only once.
 			if (box.isActive == false){
