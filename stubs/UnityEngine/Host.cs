@@ -37,7 +37,11 @@ namespace UnityEngine
 		/// <summary>Clears the world for a new run: no objects, time 0, no input, the given scene loaded.</summary>
 		public static void Reset(string scene = "scene")
 		{
-			foreach (GameObject go in objects) go.destroyed = true;
+			foreach (GameObject go in objects)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			objects.Clear();
 			doomed.Clear();
 			exceptions.Clear();
