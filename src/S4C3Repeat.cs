@@ -50,6 +50,8 @@ public class S4C3Repeat : MonoBehaviour, ITest {
 		tmp = cam.transform.position;
 		tmp.x -= deltaX;
 		cam.transform.position = tmp;
+		// The follow script holds the spot it measured; measure again so it holds the new one.
+		cam.resetDistance();
 		control.resetControl();
 		// Follow is turned off here, so the camera stays put after the jump until something
 		// re-enables it.
