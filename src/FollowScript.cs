@@ -114,6 +114,8 @@ public class FollowScript : MonoBehaviour
 							follow ();
 					}
 			}
+			// Checked before the clamp below, which would keep temp inside the bounds.
+			checkFixedFollow ();
 			if (isBound) {
 					switch (followAxis) {
 					case FollowAxis.XY:
@@ -134,7 +136,6 @@ public class FollowScript : MonoBehaviour
 							break;
 					}
 			}
-			checkFixedFollow ();
 			// temp is written every frame even when not following, so the object holds its last
 			// desired position.
 			gameObject.transform.position = temp;
