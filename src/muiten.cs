@@ -76,10 +76,12 @@ public class muiten : MonoBehaviour,ITest {
 				if(isChar==true)
 				{
 					Debug.Log("2");
-					transform.position = Vector3.MoveTowards(transform.position,body.transform.position, step );
+					target = body.transform.position;
+					transform.position = Vector3.MoveTowards(transform.position,target, step );
 				}else if(isRock==true)
 				{
-					transform.position = Vector3.MoveTowards(transform.position,rock.transform.position, step );
+					target = rock.transform.position;
+					transform.position = Vector3.MoveTowards(transform.position,target, step );
 				}
 				
 				if(transform.position==target)
