@@ -49,6 +49,7 @@ namespace UnityEngine
 			pendingLevel = null;
 			now = 0;
 			frame = 0;
+			Time.time = 0;
 			Time.deltaTime = Time.fixedDeltaTime = 0.02f;
 			Input.Clear();
 			Application.Open(scene);
