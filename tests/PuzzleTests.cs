@@ -8,16 +8,6 @@ public class PuzzleTests : SceneTest
 
 	public PuzzleTests() => s = new Stage();
 
-	static T Make<T>(string name, float x, float y, System.Action<T> set = null, bool body = true, bool kinematic = true) where T : Component
-	{
-		GameObject go = Stage.Thing(name, x, y, body, kinematic);
-		go.SetActive(false);
-		var c = go.AddComponent<T>();
-		set?.Invoke(c);
-		go.SetActive(true);
-		return c;
-	}
-
 	/// <summary>The hero lands on a switch from above.</summary>
 	void Land(ButtonScript b)
 	{
@@ -29,10 +19,10 @@ public class PuzzleTests : SceneTest
 	[Fact]
 	public void SwitchesPressedFromAboveShrinkAndActOnTheirPartners()
 	{
-		var gai = Make<gaiScript>("gai", 9, 0, null, true, false);
-		var buc = Make<bucScript>("buc.", 1, 0, b => b.minScale = 0.2f);
-		var buc2 = Make<buc2Script>("buc2", 2, 0);
-		var buc3 = Make<buc3Script>("buc. 3", 3, 0);
+		var gai = Thing<gaiScript>("gai", 9, 0, null, true, false);
+		var buc = Thing<bucScript>("buc.", 1, 0, b => b.minScale = 0.2f);
+		var buc2 = Thing<buc2Script>("buc2", 2, 0);
+		var buc3 = Thing<buc3Script>("buc. 3", 3, 0);
 		Host.Frame();
 		Assert.Equal((false, 0f), (buc.isEnable, buc3.transform.localScale.y));
 		buc.aboveCheck = s.feet;
@@ -53,7 +43,7 @@ public class PuzzleTests : SceneTest
 		Assert.True(buc.isShow);
 		Assert.InRange(buc.transform.localScale.y, 0.99f, 1f);
 
-		var cots = new ButtonScript[] { Make<cot1>("cot1", 0, 5), Make<cot2>("cot2", 2, 5), Make<cot3>("cot3", 4, 5) };
+		var cots = new ButtonScript[] { Thing<cot1>("cot1", 0, 5), Thing<cot2>("cot2", 2, 5), Thing<cot3>("cot3", 4, 5) };
 		Host.Frame();
 		Land(cots[0]);
 		Assert.Equal((false, true, false), (cots[0].isShow, cots[1].isShow, cots[2].isShow));
@@ -68,10 +58,10 @@ public class PuzzleTests : SceneTest
 	{
 		GameObject piece = Stage.Thing("triangle", 3, 0);
 		piece.tag = "moveObject";
-		var wheel = Make<ball_hutStage3Script>("wheel", 5, 0, w => { w.tamgiac = piece; w.speed = 10; });
-		var cover = Make<GroundChe>("ground_che", 0, -1, g => { g.control = s.control; g.ball = wheel; g.player = g.audio; });
-		var a = Make<ctA>("cong_tacA", 1, 0);
-		var b = Make<ctB>("cong_tacB", 2, 0);
+		var wheel = Thing<ball_hutStage3Script>("wheel", 5, 0, w => { w.tamgiac = piece; w.speed = 10; });
+		var cover = Thing<GroundChe>("ground_che", 0, -1, g => { g.control = s.control; g.ball = wheel; g.player = g.audio; });
+		var a = Thing<ctA>("cong_tacA", 1, 0);
+		var b = Thing<ctB>("cong_tacB", 2, 0);
 		Host.Frame();
 		Assert.Equal(28f, s.control.jumpForce, 3);
 		Host.Trigger(piece, wheel.gameObject, "Stay");
@@ -96,9 +86,9 @@ public class PuzzleTests : SceneTest
 		GameObject diamond = Stage.Thing("diamond", 6, 0), gate = Stage.Thing("gate", 7, 0);
 		diamond.AddComponent<kimcuongScript>().partical = blast;
 		gate.AddComponent<gateScene3Script>().partical = blast;
-		var bomb = Make<bomScript>("bomb", 6, 1, b => { b.partical = blast; b.diamond = diamond; b.gate = gate; b.character = s.hero; b.soundSrc = b.audio; });
-		var area = Make<bomAreaScript>("area", 6, 1, a => a.bom = bomb);
-		var button = Make<congtacBomScript>("bomb switch", 3, 0, c => c.bom = bomb.gameObject);
+		var bomb = Thing<bomScript>("bomb", 6, 1, b => { b.partical = blast; b.diamond = diamond; b.gate = gate; b.character = s.hero; b.soundSrc = b.audio; });
+		var area = Thing<bomAreaScript>("area", 6, 1, a => a.bom = bomb);
+		var button = Thing<congtacBomScript>("bomb switch", 3, 0, c => c.bom = bomb.gameObject);
 		Host.Frame();
 		foreach (GameObject g in new[] { diamond, gate, s.hero }) Host.Trigger(g, area.gameObject);
 		Host.Trigger(gate, area.gameObject, "Exit");
@@ -120,9 +110,9 @@ public class PuzzleTests : SceneTest
 	{
 		GameObject gateB = Stage.Thing("gate_b", 0, 0), kim = new GameObject("kim");
 		kim.AddComponent<Animator>();
-		var gate = Make<C4S1Gate>("gate", 2, 3, g => { g.targetShow = new Vector3(2, 3, 0); g.targetHide = new Vector3(2, 1, 0); g.normalSpeed = g.moveSpeed = 2; g.slowSpeed = 0.5f; g.source = g.audio; });
-		var clock = Make<C4S1Clock>("clock", 4, 3, c => { c.targetShow = new Vector3(4, 3, 0); c.targetHide = new Vector3(4, 2, 0); c.moveSpeed = 2; c.kim = kim; c.gate = gate.gameObject; });
-		var opener = Make<C4S1OpenGate>("opener", 6, 3, o => { o.targetShow = new Vector3(6, 3, 0); o.targetHide = new Vector3(6, 2, 0); o.moveSpeed = 2; });
+		var gate = Thing<C4S1Gate>("gate", 2, 3, g => { g.targetShow = new Vector3(2, 3, 0); g.targetHide = new Vector3(2, 1, 0); g.normalSpeed = g.moveSpeed = 2; g.slowSpeed = 0.5f; g.source = g.audio; });
+		var clock = Thing<C4S1Clock>("clock", 4, 3, c => { c.targetShow = new Vector3(4, 3, 0); c.targetHide = new Vector3(4, 2, 0); c.moveSpeed = 2; c.kim = kim; c.gate = gate.gameObject; });
+		var opener = Thing<C4S1OpenGate>("opener", 6, 3, o => { o.targetShow = new Vector3(6, 3, 0); o.targetHide = new Vector3(6, 2, 0); o.moveSpeed = 2; });
 		Host.Frame();
 		clock.SendMessage("buttonIn");
 		Assert.True(clock.isSlowTime && clock.audio.isPlaying && kim.GetComponent<Animator>().GetBool("triggerSlow"));
@@ -152,12 +142,12 @@ public class PuzzleTests : SceneTest
 		var boxes = new S4C3Box[4];
 		for (int i = 0; i < 4; i++)
 		{
-			boxes[i] = Make<S4C3Box>("box " + i, i * 2 + 1, 1, b => { b.gameObject.AddComponent<Animator>(); b.source = b.audio; b.moveSpeed = 3; });
-			boxes[i].box = Make<ct_boxScript>("plate " + i, i * 2 + 1, 0, p => p.box = boxes[i], false);
+			boxes[i] = Thing<S4C3Box>("box " + i, i * 2 + 1, 1, b => { b.gameObject.AddComponent<Animator>(); b.source = b.audio; b.moveSpeed = 3; });
+			boxes[i].box = Thing<ct_boxScript>("plate " + i, i * 2 + 1, 0, p => p.box = boxes[i], false);
 		}
 		foreach (S4C3Box b in boxes) b.otherBoxs = System.Array.FindAll(boxes, o => o != b);
-		S4C3Key white = Make<S4C3Key>("w_key", 0, 5, k => k.moveSpeed = 3), black = Make<S4C3Key>("b_key", 0, 6, k => k.moveSpeed = 3);
-		var random = Make<S4C3RandomBox>("random", 0, 0, r => { r.boxs = boxes; r.keyW = white; r.keyB = black; }, false);
+		S4C3Key white = Thing<S4C3Key>("w_key", 0, 5, k => k.moveSpeed = 3), black = Thing<S4C3Key>("b_key", 0, 6, k => k.moveSpeed = 3);
+		var random = Thing<S4C3RandomBox>("random", 0, 0, r => { r.boxs = boxes; r.keyW = white; r.keyB = black; }, false);
 		Host.Frame();
 		int w = System.Array.FindIndex(boxes, b => b.key == white);
 		Assert.Same(black, boxes[(w + 2) % 4].key);
@@ -181,7 +171,7 @@ public class PuzzleTests : SceneTest
 		GameObject skullObj = Stage.Thing("skull", 0, 0), repeat = new GameObject("repeat");
 		skullObj.AddComponent<Animator>();
 		var skull = skullObj.AddComponent<S4C3Skull>();
-		var lockObj = Make<S4C3Lock>("lock", 0, 0, l => { l.gameObject.AddComponent<Animator>(); l.skull = skull; l.repeat = repeat; l.character = s.character; }, false);
+		var lockObj = Thing<S4C3Lock>("lock", 0, 0, l => { l.gameObject.AddComponent<Animator>(); l.skull = skull; l.repeat = repeat; l.character = s.character; }, false);
 		skull.boneLock = lockObj;
 		Host.Frame();
 		Host.Collide(white.gameObject, lockObj.gameObject);
@@ -206,11 +196,11 @@ public class PuzzleTests : SceneTest
 	{
 		Animator Anim(string name) => new GameObject(name).AddComponent<Animator>();
 		var linked = Anim("linked");
-		var key1 = Make<Key1Script>("key1", 0, 0, k => k.anim = linked);
-		var key2 = Make<Key2Script>("key2", 0, 0, k => { k.gameObject.AddComponent<Animator>(); k.anim = Anim("linked 2"); });
+		var key1 = Thing<Key1Script>("key1", 0, 0, k => k.anim = linked);
+		var key2 = Thing<Key2Script>("key2", 0, 0, k => { k.gameObject.AddComponent<Animator>(); k.anim = Anim("linked 2"); });
 		var bars = new[] { Anim("bar 1"), Anim("bar 2"), Anim("bar 3"), Anim("bar 4") };
-		var gate = Make<GateScript>("gate", 0, 0, g => { g.anim1 = bars[0]; g.anim2 = bars[1]; g.anim3 = bars[2]; g.anim4 = bars[3]; });
-		var switchObj = Make<CongTacControl>("switch", 0, 0, c => { c.gameObject.AddComponent<Animator>(); c.anim_baysap = Anim("trap"); });
+		var gate = Thing<GateScript>("gate", 0, 0, g => { g.anim1 = bars[0]; g.anim2 = bars[1]; g.anim3 = bars[2]; g.anim4 = bars[3]; });
+		var switchObj = Thing<CongTacControl>("switch", 0, 0, c => { c.gameObject.AddComponent<Animator>(); c.anim_baysap = Anim("trap"); });
 		Host.Frame();
 		Host.Trigger(Stage.Thing("box", 0, 0), key1.gameObject);
 		Assert.True(linked.GetBool("up"));
@@ -223,7 +213,7 @@ public class PuzzleTests : SceneTest
 		Host.Collide(Stage.Thing("head", 0, 0), switchObj.gameObject);
 		Assert.True(switchObj.GetComponent<Animator>().GetBool("turnOn") && switchObj.anim_baysap.GetBool("off"));
 
-		var falling = Make<gateScript>("falling gate", 0, 5, null, true, false);
+		var falling = Thing<gateScript>("falling gate", 0, 5, null, true, false);
 		Host.Frame();
 		Host.Trigger(Stage.Thing("collisionpoint", 0, 0, false), falling.gameObject);
 		Assert.True(falling.rigidbody2D.isKinematic);
@@ -237,9 +227,9 @@ public class PuzzleTests : SceneTest
 	public void LiftsCarryTheHeroAndGiveControlBack()
 	{
 		GameObject step1 = Stage.Thing("step", 0, 0, true, true), step2 = Stage.Thing("step 2", 0, 0, true, true), step3 = Stage.Thing("step 3", 0, 0, true, true);
-		var rise = Make<cauthangStage3Script>("rise", 1, 0, c => { c.character = s.hero; c.cauthang = step1; }, false);
-		var rise2 = Make<cauthang2Stage3Script>("rise 2", 2, 0, c => { c.character = s.hero; c.cauthang = step2; }, false);
-		var down = Make<cauthangs4c1Script>("down", 3, 0, c => { c.character = s.control; c.cauthang = step3; }, false);
+		var rise = Thing<cauthangStage3Script>("rise", 1, 0, c => { c.character = s.hero; c.cauthang = step1; }, false);
+		var rise2 = Thing<cauthang2Stage3Script>("rise 2", 2, 0, c => { c.character = s.hero; c.cauthang = step2; }, false);
+		var down = Thing<cauthangs4c1Script>("down", 3, 0, c => { c.character = s.control; c.cauthang = step3; }, false);
 		Host.Frame();
 		Host.Trigger(s.hero, rise.gameObject);
 		Assert.True(s.control.isActive);
@@ -255,7 +245,7 @@ public class PuzzleTests : SceneTest
 		Assert.Equal((0f, true, false), (step3.rigidbody2D.velocity.y, s.control.isActive, down.audio.isPlaying));
 
 		GameObject top = Stage.Thing("top", 0, 3, false), marker = Stage.Thing("marker", 0, 0, false);
-		var lift = Make<thangmayScene5Script>("lift", 0, 0, l => { l.ground = top; l.pos = marker; l.camera = s.follow; l.character = s.control; });
+		var lift = Thing<thangmayScene5Script>("lift", 0, 0, l => { l.ground = top; l.pos = marker; l.camera = s.follow; l.character = s.control; });
 		marker.transform.parent = lift.transform;
 		Host.Run(1.9f);
 		Assert.Equal(Vector2.zero, lift.rigidbody2D.velocity);
@@ -268,7 +258,7 @@ public class PuzzleTests : SceneTest
 		Assert.Equal((false, FollowScript.FollowAxis.XY, Vector3.zero), (s.control.isActive, s.follow.followAxis, lift.transform.position));
 
 		GameObject thang2 = Stage.Thing("thang2", 20, 2, false);
-		var thang = Make<thangScript>("thang", 0, 0, t => t.thang2 = thang2, true, false);
+		var thang = Thing<thangScript>("thang", 0, 0, t => t.thang2 = thang2, true, false);
 		Host.Collide(s.hero, thang.gameObject);
 		Host.Run(3);
 		Assert.Equal(new Vector2(3, 0), thang.rigidbody2D.velocity);
@@ -278,7 +268,7 @@ public class PuzzleTests : SceneTest
 		Assert.Equal(Vector2.zero, thang.rigidbody2D.velocity);
 		Assert.InRange(thang.transform.position.x, 16.5f, 16.7f);
 
-		var cart = Make<CartScript>("cart", 0, 0, null, true, false);
+		var cart = Thing<CartScript>("cart", 0, 0, null, true, false);
 		cart.rigidbody2D.velocity = new Vector2(1, 0);
 		Host.Frame();
 		Assert.True(cart.audio.isPlaying);
@@ -291,8 +281,8 @@ public class PuzzleTests : SceneTest
 	public void TeleportsCatchThePieceAndSendItOn()
 	{
 		GameObject tele2 = Stage.Thing("tele2", 10, 5), tele4 = Stage.Thing("tele4", -10, -5);
-		var cuc = Make<cuc1Script>("cuc1", 0.5f, 0, c => c.gameObject.AddComponent<Animator>(), true, false);
-		var tele1 = Make<Tele1Script>("tele1", 0, 0, t => { t.cuc1 = cuc; t.tele2 = tele2; t.player = t.audio; });
+		var cuc = Thing<cuc1Script>("cuc1", 0.5f, 0, c => c.gameObject.AddComponent<Animator>(), true, false);
+		var tele1 = Thing<Tele1Script>("tele1", 0, 0, t => { t.cuc1 = cuc; t.tele2 = tele2; t.player = t.audio; });
 		Host.Frame();
 		Assert.False(cuc.GetComponent<Animator>().enabled);
 		Host.Trigger(cuc.gameObject, tele1.gameObject);
@@ -306,13 +296,13 @@ public class PuzzleTests : SceneTest
 		Assert.Equal((10f, 5f, 1f), (cuc.transform.position.x, cuc.transform.position.y, cuc.rigidbody2D.gravityScale));
 		Host.Run(1.1f);
 		Assert.False(cuc.GetComponent<Animator>().enabled);
-		var back = Make<Tele2Script>("back", 10, 5, t => { t.cuc1 = cuc.gameObject; t.tele1 = tele1.gameObject; }, true);
+		var back = Thing<Tele2Script>("back", 10, 5, t => { t.cuc1 = cuc.gameObject; t.tele1 = tele1.gameObject; }, true);
 		Host.Trigger(cuc.gameObject, back.gameObject);
 		Assert.Equal(-2.5f, cuc.transform.position.x);
 		cuc.reset();
 		Assert.Equal(new Vector3(0.5f, 0, 0), cuc.transform.position);
 
-		var tele3 = Make<Tele3Script>("tele3", 0, 0, t => t.tele4 = tele4);
+		var tele3 = Thing<Tele3Script>("tele3", 0, 0, t => t.tele4 = tele4);
 		GameObject tron = Stage.Thing("tron", 1, 1), other = Stage.Thing("other", 1, 1);
 		Host.Trigger(tron, tele3.gameObject);
 		Host.Trigger(other, tele3.gameObject);
@@ -327,7 +317,7 @@ public class PuzzleTests : SceneTest
 		Stage.Thing("returnObject", 5, 0, false);
 		ball_hut Hole(float x, Shapes shape)
 		{
-			var h = Make<ball_hut>("hole", x, 0, b => b.shape = shape, false);
+			var h = Thing<ball_hut>("hole", x, 0, b => b.shape = shape, false);
 			h.tag = "magnet";
 			return h;
 		}
@@ -335,7 +325,7 @@ public class PuzzleTests : SceneTest
 		var square = Hole(10, Shapes.vuong);
 		ObjectMagnet Piece(float x, Shapes shape)
 		{
-			var p = Make<ObjectMagnet>("piece", x, 1, m => m.shape = shape, true, false);
+			var p = Thing<ObjectMagnet>("piece", x, 1, m => m.shape = shape, true, false);
 			p.tag = "moveObject";
 			return p;
 		}

@@ -42,6 +42,20 @@ public abstract class SceneTest : IDisposable
 		return c;
 	}
 
+	/// <summary>Adds a script to the object asleep, sets its fields, then wakes the object.</summary>
+	protected static T Script<T>(GameObject go, Action<T> set = null) where T : Component
+	{
+		go.SetActive(false);
+		var c = go.AddComponent<T>();
+		set?.Invoke(c);
+		go.SetActive(true);
+		return c;
+	}
+
+	/// <summary>A Stage.Thing carrying the script.</summary>
+	protected static T Thing<T>(string name, float x, float y, Action<T> set = null, bool body = true, bool kinematic = true) where T : Component =>
+		Script(Stage.Thing(name, x, y, body, kinematic), set);
+
 	protected static void Wake(params GameObject[] objects)
 	{
 		foreach (GameObject go in objects) go.SetActive(true);
@@ -86,6 +100,28 @@ public abstract class SceneTest : IDisposable
 		Add<GameManager>(go).data = new GameData();
 		Wake(go);
 		return go.GetComponent<GameManager>();
+	}
+}
+
+/// <summary>A checkpoint stage whose hero at x 0 has passed a checkpoint, so a death brings him back.</summary>
+public abstract class HeroTest : SceneTest
+{
+	protected readonly Stage s;
+	protected readonly cp5Script cp;
+
+	protected HeroTest()
+	{
+		s = new Stage();
+		cp = s.Checkpoint(0, 0);
+		Host.Trigger(s.hero, cp.gameObject);
+	}
+
+	/// <summary>Whether the hero died; he is made alive again for the next hazard.</summary>
+	protected bool Killed()
+	{
+		bool dead = s.character.isDie;
+		s.character.isDie = false;
+		return dead;
 	}
 }
 

@@ -2,39 +2,13 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 13 and 14: shooters and enemies.</summary>
-public class ShooterAndEnemyTests : SceneTest
+public class ShooterAndEnemyTests : HeroTest
 {
-	readonly Stage s;
-	readonly cp5Script cp;
-
-	public ShooterAndEnemyTests()
-	{
-		s = new Stage();
-		cp = s.Checkpoint(0, 0);
-		Host.Trigger(s.hero, cp.gameObject);
-	}
-
-	bool Killed()
-	{
-		bool dead = s.character.isDie;
-		s.character.isDie = false;
-		return dead;
-	}
-
 	static GameObject Particle(string name)
 	{
 		GameObject p = Host.Prefab(name);
 		p.AddComponent<ParticleSystem>();
 		return p;
-	}
-
-	static T Make<T>(GameObject go, System.Action<T> set = null) where T : Component
-	{
-		go.SetActive(false);
-		var c = go.AddComponent<T>();
-		set?.Invoke(c);
-		go.SetActive(true);
-		return c;
 	}
 
 	[Fact]
@@ -47,11 +21,11 @@ public class ShooterAndEnemyTests : SceneTest
 		var bulletPrefab = prefab.AddComponent<bullet>();
 		bulletPrefab.partical = Particle("boom");
 		GameObject frog = Stage.Thing("frog", -5, 0, false);
-		var spawner = Make<SpawnBullet>(frog, f => { f.bulletPrefab = bulletPrefab; f.player = frog.audio; });
+		var spawner = Script<SpawnBullet>(frog, f => { f.bulletPrefab = bulletPrefab; f.player = frog.audio; });
 		GameObject sound = Stage.Thing("explosion Sound", 0, 0, false);
 		sound.AddComponent<ExplosionScript>();
 		GameObject wall = Stage.Thing("wall", 0, 0, false);
-		Make<WallScript>(wall, w => w.partical = Particle("rubble"));
+		Script<WallScript>(wall, w => w.partical = Particle("rubble"));
 		Host.Run(2.9f);
 		Assert.Null(GameObject.Find("bullet(Clone)"));
 		Host.Run(0.2f);
@@ -72,7 +46,7 @@ public class ShooterAndEnemyTests : SceneTest
 		Host.Run(3);
 		shot = GameObject.Find("bullet(Clone)");
 		GameObject bomb = Stage.Thing("boom", 0, 0, false);
-		var kim = Make<kimcuongScript>(bomb, k => k.partical = Particle("shards"));
+		var kim = Script<kimcuongScript>(bomb, k => k.partical = Particle("shards"));
 		Host.Trigger(shot, bomb);
 		Assert.False(bomb.activeSelf);
 		Host.Run(3);
@@ -125,7 +99,7 @@ public class ShooterAndEnemyTests : SceneTest
 		var anim = cupid.AddComponent<Animator>();
 		var bow = cupid.AddComponent<cupidScript>();
 		GameObject rock = Stage.Thing("rock", 2, 1), arrow = Stage.Thing("arrow", -2, 1, false);
-		var shaft = Make<muiten>(arrow, m => { m.body = s.hero; m.rock = rock; m.bow = bow; });
+		var shaft = Script<muiten>(arrow, m => { m.body = s.hero; m.rock = rock; m.bow = bow; });
 		GameObject zone = Stage.Thing("zone", 0, 0, false);
 		zone.AddComponent<VungbantenStage2Script>().ten = shaft;
 		Host.Frame();
@@ -164,10 +138,10 @@ public class ShooterAndEnemyTests : SceneTest
 		GameObject blood = Particle("blood");
 		GameObject man = Stage.Thing("axe man", 0, 0, false), clockObj = Stage.Thing("clock", 2, 0, false), axeObj = Stage.Thing("axe", 1, 0, false);
 		GameObject sap = Stage.Thing("sap", 4, 3, true, true);
-		var axeMan = Make<AxeManScript>(man, m => { m.particleDie = blood; m.bloodPlace = man; });
-		var clock = Make<ClockScript>(clockObj, c => { c.particleDie = blood; c.bloodPlace = clockObj; });
-		var trap = Make<baysapScript>(sap, b => b.clock = clockObj);
-		Make<AxeScript>(axeObj, a => { a.particleDie = blood; a.bloodPlace = axeObj; a.axeman = axeMan; });
+		var axeMan = Script<AxeManScript>(man, m => { m.particleDie = blood; m.bloodPlace = man; });
+		var clock = Script<ClockScript>(clockObj, c => { c.particleDie = blood; c.bloodPlace = clockObj; });
+		var trap = Script<baysapScript>(sap, b => b.clock = clockObj);
+		Script<AxeScript>(axeObj, a => { a.particleDie = blood; a.bloodPlace = axeObj; a.axeman = axeMan; });
 		Host.Frame();
 		Host.Trigger(man, Stage.Thing("light", 0, 0, false));
 		Host.Trigger(man, GameObject.Find("light"));
@@ -192,7 +166,7 @@ public class ShooterAndEnemyTests : SceneTest
 	{
 		GameObject spider = Stage.Thing("spider", 5, 0);
 		spider.AddComponent<Animator>();
-		var walker = Make<SpiderScript>(spider, w => { w.particleDie = Particle("blood"); w.bloodPlace = w.spiderAudio = spider; });
+		var walker = Script<SpiderScript>(spider, w => { w.particleDie = Particle("blood"); w.bloodPlace = w.spiderAudio = spider; });
 		Host.Frame();
 		Host.Collide(spider, s.hero);
 		Assert.False(s.character.isDie);
@@ -221,9 +195,9 @@ public class ShooterAndEnemyTests : SceneTest
 		bulletObj.AddComponent<BoxCollider2D>();
 		bulletObj.AddComponent<AudioSource>();
 		bulletObj.tag = "bullet";
-		var spider = Make<SpriderScript>(head, h => { h.sprider = body; h.particleDie = Particle("blood"); h.bloodPlace = head; h.flipper = light;
+		var spider = Script<SpriderScript>(head, h => { h.sprider = body; h.particleDie = Particle("blood"); h.bloodPlace = head; h.flipper = light;
 			h.anim = head.AddComponent<Animator>(); h.bulletPrefab = bulletObj.AddComponent<bulletSpider>(); h.posBullet = head; h.charactor = s.character; });
-		var skull = Make<SpriderSkullControl>(body, b => b.sprider = spider);
+		var skull = Script<SpriderSkullControl>(body, b => b.sprider = spider);
 		GameObject sight = Stage.Thing("sight", 0, 0, false);
 		sight.AddComponent<LookAreaSpider>().spiderScript = spider;
 		s.hero.transform.position = new Vector3(-2, 0, 0);
@@ -272,7 +246,7 @@ public class ShooterAndEnemyTests : SceneTest
 	{
 		GameObject spiderObj = Stage.Thing("spider 5", 10, 5, false), finish = Stage.Thing("finish", 8, 0, false), arrive = Stage.Thing("arrive", 0, 0, false);
 		spiderObj.AddComponent<Animator>();
-		var spider = Make<spiderScene5Script>(spiderObj, sp =>
+		var spider = Script<spiderScene5Script>(spiderObj, sp =>
 		{
 			typeof(spiderScene5Script).GetField("character", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(sp, s.hero);
 			typeof(spiderScene5Script).GetField("donemovepoint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(sp, finish);
@@ -294,7 +268,7 @@ public class ShooterAndEnemyTests : SceneTest
 	{
 		GameObject hero = Stage.Thing("hero 5", 0, 0, false), place = new GameObject("blood place");
 		hero.AddComponent<Animator>();
-		var stage5 = Make<CharStage5Script>(hero, c => { c.bloodPreb = Particle("blood"); c.bloodPlace = place; c.dead = Clip("dead"); });
+		var stage5 = Script<CharStage5Script>(hero, c => { c.bloodPreb = Particle("blood"); c.bloodPlace = place; c.dead = Clip("dead"); });
 		GameObject cat = Stage.Thing("cat", 3, 0, false);
 		var catAnim = cat.AddComponent<Animator>();
 		cat.AddComponent<MeoScript>().charactor = hero;
@@ -315,12 +289,12 @@ public class ShooterAndEnemyTests : SceneTest
 	{
 		GameObject monster = Stage.Thing("monster", 0, 3), pupil = Stage.Thing("pupil", 0, 3, false);
 		var monsterAnim = monster.AddComponent<Animator>();
-		var control = Make<MonsterControl>(monster);
+		var control = Script<MonsterControl>(monster);
 		pupil.AddComponent<Animator>();
-		var eye2 = Make<Eye2Control>(pupil);
+		var eye2 = Script<Eye2Control>(pupil);
 		var eyes = new EyeControl[2];
 		for (int i = 0; i < 2; i++)
-			eyes[i] = Make<EyeControl>(Stage.Thing("eye " + i, i, 3, false), e => { e.gameObject.AddComponent<Animator>(); e.eye2Control = eye2; e.monsterControl = control; e.isRight = i == 1; e.isOpen = i == 0; });
+			eyes[i] = Script<EyeControl>(Stage.Thing("eye " + i, i, 3, false), e => { e.gameObject.AddComponent<Animator>(); e.eye2Control = eye2; e.monsterControl = control; e.isRight = i == 1; e.isOpen = i == 0; });
 		eyes[0].oppositeEye = eyes[1];
 		eyes[1].oppositeEye = eyes[0];
 		Host.Frame();
@@ -333,7 +307,7 @@ public class ShooterAndEnemyTests : SceneTest
 		Assert.True(pupil.GetComponent<Animator>().GetBool("toRight"));
 
 		GameObject bodyObj = Stage.Thing("monster body", 0, 3, false);
-		var body = Make<BodyMonsterControl>(bodyObj, b => { b.control = control; b.target = "wall"; });
+		var body = Script<BodyMonsterControl>(bodyObj, b => { b.control = control; b.target = "wall"; });
 		var seen = s.hero.AddComponent<MainCharControl45>();
 		seen.isVisible = false;
 		Host.Trigger(s.hero, bodyObj);

@@ -3,36 +3,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 11 and 12: drop traps and contact hazards, each with its cue, its kill and its reset.</summary>
-public class TrapTests : SceneTest
+public class TrapTests : HeroTest
 {
-	readonly Stage s;
-	readonly cp5Script cp;
-
-	/// <summary>The hero at 0 has passed a checkpoint, so a death brings him back instead of reloading.</summary>
-	public TrapTests()
-	{
-		s = new Stage();
-		cp = s.Checkpoint(0, 0);
-		Host.Trigger(s.hero, cp.gameObject);
-	}
-
-	bool Killed()
-	{
-		bool dead = s.character.isDie;
-		s.character.isDie = false;
-		return dead;
-	}
-
-	static T Trap<T>(string name, float x, float y = 0, Action<T> set = null, bool kinematic = true) where T : Component
-	{
-		GameObject go = Stage.Thing(name, x, y, true, kinematic);
-		go.SetActive(false);
-		var script = go.AddComponent<T>();
-		set?.Invoke(script);
-		go.SetActive(true);
-		return script;
-	}
-
 	static GameObject Tagged(string tag, float x = 0, float y = 0)
 	{
 		GameObject go = Stage.Thing(tag, x, y, false);
@@ -49,7 +21,7 @@ public class TrapTests : SceneTest
 	[Fact]
 	public void TheAppleDropsNearTheHeroKillsOnlyWhileFallingAndHidesAfterLanding()
 	{
-		var apple = Trap<appletrap>("apple", 3, 2);
+		var apple = Thing<appletrap>("apple", 3, 2);
 		Host.Frame();
 		Assert.True(apple.rigidbody2D.isKinematic);
 		s.hero.transform.position = new Vector3(1.6f, 0, 0);
@@ -71,7 +43,7 @@ public class TrapTests : SceneTest
 	public void HangingTrapsFallOnTheirCueKillOnceAndComeBack()
 	{
 		GameObject parent = Stage.Thing("trap", 5, 2, false);
-		Trap1BehaviourScript[] traps = { Trap<Trap1BehaviourScript>("trap 1", 5, 2), Trap<Trap1BehaviourScript>("trap 2", 6, 2) };
+		Trap1BehaviourScript[] traps = { Thing<Trap1BehaviourScript>("trap 1", 5, 2), Thing<Trap1BehaviourScript>("trap 2", 6, 2) };
 		foreach (var t in traps) t.transform.parent = parent.transform;
 		Host.Frame();
 		Assert.True(traps[0].rigidbody2D.isKinematic);
@@ -90,7 +62,7 @@ public class TrapTests : SceneTest
 		Reset(traps[0]);
 		Assert.True(traps[0].rigidbody2D.isKinematic && !traps[0].collider2D.isTrigger);
 
-		var lamp = Trap<Trap1_Scene2Script>("lamp", 0, 3, l => { l.gameObject.AddComponent<Animator>(); l.gameObject.AddComponent<DistanceJoint2D>();
+		var lamp = Thing<Trap1_Scene2Script>("lamp", 0, 3, l => { l.gameObject.AddComponent<Animator>(); l.gameObject.AddComponent<DistanceJoint2D>();
 			l.gameObject.AddComponent<HingeJoint2D>(); l.gameObject.AddComponent<Light>(); l.partical = Stage.Thing("spark", 0, 0, false); l.partical.AddComponent<ParticleSystem>(); l.character = s.hero; });
 		Host.Frame();
 		lamp.activeTrap();
@@ -106,8 +78,8 @@ public class TrapTests : SceneTest
 		Reset(lamp);
 		Assert.True(lamp.GetComponent<Light>().enabled && lamp.GetComponent<Animator>().GetBool("idle"));
 
-		var thut = Trap<ThutScript>("thut", 0, 4);
-		var door = Trap<S4C3Door>("door trap", 0, 0, d => d.door = Stage.Thing("door", 0, 5, true, true));
+		var thut = Thing<ThutScript>("thut", 0, 4);
+		var door = Thing<S4C3Door>("door trap", 0, 0, d => d.door = Stage.Thing("door", 0, 5, true, true));
 		Host.Frame();
 		Host.Collide(thut.gameObject, s.hero);
 		Host.Trigger(s.hero, door.gameObject);
@@ -122,13 +94,13 @@ public class TrapTests : SceneTest
 	[Fact]
 	public void RisingAndSinkingTrapsMoveOnTheirCueAndStopAtTheirPoint()
 	{
-		var t3 = Trap<Trap3>("t3", 0, 0);
-		var t4 = Trap<Trap3_4Script>("t4", 0, 0, null, false);
-		var t5 = Trap<Trap3_5Script>("t5", 0, 0);
-		var t6 = Trap<Trap3_6Script>("t6", 0, 24.5f, t => t.testground = Stage.Thing("testground", 0, 20, false), false);
-		var t7 = Trap<Trap3_7Script>("t7", 3, 0, null, false);
+		var t3 = Thing<Trap3>("t3", 0, 0);
+		var t4 = Thing<Trap3_4Script>("t4", 0, 0, null, kinematic: false);
+		var t5 = Thing<Trap3_5Script>("t5", 0, 0);
+		var t6 = Thing<Trap3_6Script>("t6", 0, 24.5f, t => t.testground = Stage.Thing("testground", 0, 20, false), kinematic: false);
+		var t7 = Thing<Trap3_7Script>("t7", 3, 0, null, kinematic: false);
 		Stage.Thing("gaiCP1", 4, 0, false);
-		var t8 = Trap<Trap3_8Script>("t8", 0, 0, null, false);
+		var t8 = Thing<Trap3_8Script>("t8", 0, 0, null, kinematic: false);
 		Host.Frame();
 		Host.Collide(t3.gameObject, s.hero);
 		Host.Trigger(t4.gameObject, s.hero);
@@ -159,7 +131,7 @@ public class TrapTests : SceneTest
 	{
 		s.camera.gameObject.AddComponent<Rigidbody2D>().isKinematic = true;
 		s.follow.enabled = false;
-		var climb = Trap<Trap3_1Script>("climb", 0, 28, null, false);
+		var climb = Thing<Trap3_1Script>("climb", 0, 28, null, kinematic: false);
 		Host.Frame();
 		Trap3_1Script.isActive = true;
 		Host.Frame();
@@ -180,7 +152,7 @@ public class TrapTests : SceneTest
 	public void TheSlidingTrapIsPushedOnceAndKillsUntilItMeetsItsStop()
 	{
 		GameObject stop = Stage.Thing("trap 3", 2, 0, false);
-		var slide = Trap<trap5>("slide", 6, 0, null, false);
+		var slide = Thing<trap5>("slide", 6, 0, null, kinematic: false);
 		Host.Frame();
 		s.hero.transform.position = new Vector3(2.5f, 0, 0);
 		Host.Frame();
@@ -199,9 +171,9 @@ public class TrapTests : SceneTest
 	[Fact]
 	public void TheTreeSpringsKillsInItsFirstSecondThenStandsAndABttCheckUnderItDropsTheRock()
 	{
-		var tree = Trap<treeTrap>("tree", 3, 0, t => { t.gameObject.AddComponent<Animator>(); t.mainchar = s.hero; t.rock = Stage.Thing("rock", 3, 3, true, true); });
+		var tree = Thing<treeTrap>("tree", 3, 0, t => { t.gameObject.AddComponent<Animator>(); t.mainchar = s.hero; t.rock = Stage.Thing("rock", 3, 3, true, true); });
 		tree.collider2D.isTrigger = true;
-		var under = Trap<TreeTrap2Script>("under", 3, 0, u => u.tree = tree);
+		var under = Thing<TreeTrap2Script>("under", 3, 0, u => u.tree = tree);
 		GameObject check = Stage.Thing("BttCheck", 0, 0, false);
 		Host.Frame();
 		Host.Trigger(check, under.gameObject);
@@ -229,12 +201,12 @@ public class TrapTests : SceneTest
 		GameObject sound = Stage.Thing("sound", 0, 0, false);
 		sound.AddComponent<playSoundScript>();
 		var piece = Stage.Thing("piece", 0, 0, true, true);
-		var fall = Trap<FallGround>("FallGround", 0, -1, f => { f.grs = new[] { piece }; f.playSound = sound; }, false);
-		var grs = Trap<grsScene1Script>("grs", 2, -1, g => g.gameObject.AddComponent<SpriteRenderer>());
+		var fall = Thing<FallGround>("FallGround", 0, -1, f => { f.grs = new[] { piece }; f.playSound = sound; }, kinematic: false);
+		var grs = Thing<grsScene1Script>("grs", 2, -1, g => g.gameObject.AddComponent<SpriteRenderer>());
 		GameObject dust = Host.Prefab("dust");
 		dust.AddComponent<ParticleSystem>();
-		var blast = Trap<ExplodeGround>("blast", 0, -2, e => { e.particle = dust; e.playSound = sound; e.character = s.hero; });
-		var breaker = Trap<ExplosionScript>("explosion Sound", 0, 0, e => e.breakClip = Clip("break"));
+		var blast = Thing<ExplodeGround>("blast", 0, -2, e => { e.particle = dust; e.playSound = sound; e.character = s.hero; });
+		var breaker = Thing<ExplosionScript>("explosion Sound", 0, 0, e => e.breakClip = Clip("break"));
 		Host.Frame();
 		fall.SendMessage("makeFall");
 		Host.Run(0.3f);
@@ -255,8 +227,8 @@ public class TrapTests : SceneTest
 		Reset(grs);
 		Assert.True(piece.rigidbody2D.isKinematic && !fall.collider2D.isTrigger && grs.GetComponent<Renderer>().enabled);
 
-		var settle = Trap<Trap6BehaviourScript>("settle", 0, 0);
-		var land = Trap<trap6Script>("land", 0, 0);
+		var settle = Thing<Trap6BehaviourScript>("settle", 0, 0);
+		var land = Thing<trap6Script>("land", 0, 0);
 		GameObject ground2 = Tagged("ground2");
 		Host.Collide(settle.gameObject, Tagged("ground"), "Stay");
 		Host.Collide(land.gameObject, ground2);
@@ -290,9 +262,9 @@ public class TrapTests : SceneTest
 	[Fact]
 	public void OneShotHazardsActOnceUntilReset()
 	{
-		var sap = Trap<baysapStage3Script>("sap", 0, 0, b => { b.gameObject.AddComponent<Animator>(); b.player = b.audio; });
-		var longTrap = Trap<baylongStage3Script>("long", 0, 0, b => { b.gameObject.AddComponent<Animator>(); b.player = b.audio; });
-		var head = Trap<daucanh2Script>("head", 0, 0, d => { d.gameObject.AddComponent<Animator>(); d.character = s.hero; d.player = d.audio; });
+		var sap = Thing<baysapStage3Script>("sap", 0, 0, b => { b.gameObject.AddComponent<Animator>(); b.player = b.audio; });
+		var longTrap = Thing<baylongStage3Script>("long", 0, 0, b => { b.gameObject.AddComponent<Animator>(); b.player = b.audio; });
+		var head = Thing<daucanh2Script>("head", 0, 0, d => { d.gameObject.AddComponent<Animator>(); d.character = s.hero; d.player = d.audio; });
 		Host.Frame();
 		for (int i = 0; i < 2; i++)
 		{
@@ -309,12 +281,12 @@ public class TrapTests : SceneTest
 		Assert.True(Killed());
 		Assert.Equal(2, head.audio.played.Count);
 
-		var gate = Trap<gateStage3Script>("gate", 0, 0, g => { g.target = Stage.Thing("target", 2, 2, false); g.ani = g.gameObject.AddComponent<Animator>(); g.player = g.audio; });
+		var gate = Thing<gateStage3Script>("gate", 0, 0, g => { g.target = Stage.Thing("target", 2, 2, false); g.ani = g.gameObject.AddComponent<Animator>(); g.player = g.audio; });
 		Host.Frame();
 		gate.active();
 		Assert.Equal(45, gate.transform.eulerAngles.z, 3);
 		Assert.True(gate.ani.GetBool("active"));
-		var kick = Trap<deActiveScript>("kick", 0, 0);
+		var kick = Thing<deActiveScript>("kick", 0, 0);
 		Host.Collide(s.hero, kick.gameObject);
 		Host.Collide(s.hero, kick.gameObject);
 		Assert.False(s.control.isActive);
@@ -324,7 +296,7 @@ public class TrapTests : SceneTest
 	[Fact]
 	public void TheMushroomFollowsThenThrowsTheHeroUp()
 	{
-		var mush = Trap<mushroomScript>("mushroom", 0, -1, m => { m.gameObject.AddComponent<Animator>(); m.character = s.hero; m.fl = s.follow; m.player = m.audio; });
+		var mush = Thing<mushroomScript>("mushroom", 0, -1, m => { m.gameObject.AddComponent<Animator>(); m.character = s.hero; m.fl = s.follow; m.player = m.audio; });
 		Host.Frame();
 		s.follow.isFollow = false;
 		Host.Collide(s.hero, mush.gameObject);
@@ -354,8 +326,8 @@ public class TrapTests : SceneTest
 		spiderScript.particleDie.AddComponent<ParticleSystem>();
 		spiderScript.bloodPlace = spiderScript.spiderAudio = spider;
 		spider.SetActive(true);
-		var hop = Trap<Trap4>("hop", 3, 0, t => { t.audioObj = dust; t.dustParticle = dust; t.spider = spider; }, false);
-		var punch = Trap<S4C2Punch>("punch", 0, 0, p => { p.audioObj = dust; p.dustParticle = dust; p.type = S4C2Punch.Types.type2; }, false);
+		var hop = Thing<Trap4>("hop", 3, 0, t => { t.audioObj = dust; t.dustParticle = dust; t.spider = spider; }, kinematic: false);
+		var punch = Thing<S4C2Punch>("punch", 0, 0, p => { p.audioObj = dust; p.dustParticle = dust; p.type = S4C2Punch.Types.type2; }, kinematic: false);
 		Host.Run(1.9f);
 		Assert.Equal(Vector2.zero, hop.rigidbody2D.velocity);
 		Host.Run(0.2f);
@@ -382,9 +354,9 @@ public class TrapTests : SceneTest
 	[Fact]
 	public void PatrolsTurnAtTheirBoundsAndTheSpikesBobUntilStopped()
 	{
-		var diamond = Trap<DiamondScript>("diamond", 147.9f, 0, null, false);
-		var bridge = Trap<caugaiScript>("bridge", 134.1f, 0, null, false);
-		var spikes = Trap<gaiScript>("gai", 0, 0, null, false);
+		var diamond = Thing<DiamondScript>("diamond", 147.9f, 0, null, kinematic: false);
+		var bridge = Thing<caugaiScript>("bridge", 134.1f, 0, null, kinematic: false);
+		var spikes = Thing<gaiScript>("gai", 0, 0, null, kinematic: false);
 		Host.Frame();
 		Assert.Equal((3f, -3f), (diamond.rigidbody2D.velocity.x, bridge.rigidbody2D.velocity.x));
 		Host.Run(0.2f);
