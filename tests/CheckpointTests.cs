@@ -105,7 +105,7 @@ public class CheckpointTests : SceneTest
 		Host.Reset("scene1");
 		var s = new Stage(-3, 0, false);
 		s.follow.setFollowAxis(FollowScript.FollowAxis.XY);
-		var (_, cp, _) = (s, s.Checkpoint(2, 3), 0);
+		cp5Script cp = s.Checkpoint(2, 3);
 		s.character.cps = new GameObject("cps").AddComponent<CPManagerScript>();
 		s.character.cps.cps = new[] { s.Checkpoint(9, 1), cp };
 		s.Wake();

@@ -6,10 +6,10 @@ public class HeroControlTests : SceneTest
 {
 	static (controlButton left, controlButton right, ControlJumpScript jump) Buttons(Stage s)
 	{
-		GameObject J = new GameObject("jump");
-		J.transform.parent = s.camera.transform;
-		J.AddComponent<CircleCollider2D>();
-		var jump = J.AddComponent<ControlJumpScript>();
+		GameObject jumpObj = new GameObject("jump");
+		jumpObj.transform.parent = s.camera.transform;
+		jumpObj.AddComponent<CircleCollider2D>();
+		var jump = jumpObj.AddComponent<ControlJumpScript>();
 		jump.character = s.control;
 		var pair = new controlButton[2];
 		for (int i = 0; i < 2; i++)

@@ -52,13 +52,7 @@ public class PoolAndLibraryTests : SceneTest
 		Host.Mouse(right, true);
 		Host.Frame();
 		Assert.True(shot.activeSelf);
-		Assert.Equal(Vector3.zero, shot.transform.position - turret.gun.position - turret.gun.forward * 0.2f, new Near());
-	}
-
-	class Near : System.Collections.Generic.IEqualityComparer<Vector3>
-	{
-		public bool Equals(Vector3 a, Vector3 b) => (a - b).magnitude < 1e-3f;
-		public int GetHashCode(Vector3 v) => 0;
+		Assert.True((shot.transform.position - turret.gun.position - turret.gun.forward * 0.2f).magnitude < 1e-3f);
 	}
 
 	[Fact]
@@ -124,7 +118,8 @@ public class PoolAndLibraryTests : SceneTest
 		WP8NativeUtils.HidePreloader();
 		Assert.False(WP8PopUps.PopUp.isPreLoaderShown);
 
-		Assert.Equal(("receipt", null), (new WP8PurchseResponce(WP8PurchaseCodes.SUCCEED, "receipt").receipt, new WP8PurchseResponce(WP8PurchaseCodes.SUCCEED, "receipt").error));
+		var paid = new WP8PurchseResponce(WP8PurchaseCodes.SUCCEED, "receipt");
+		Assert.Equal((true, "receipt", null), (paid.IsSuccses, paid.receipt, paid.error));
 		var failed = new WP8PurchseResponce(WP8PurchaseCodes.FAILED, "no money");
 		Assert.Equal((false, "no money", null), (failed.IsSuccses, failed.error, failed.receipt));
 		Assert.True(new UM_BaseResult().IsSucceeded);

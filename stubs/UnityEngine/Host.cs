@@ -305,7 +305,7 @@ namespace UnityEngine
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = Copy(source, null, map);
 			foreach (var pair in map)
-				if (pair.Value is Component c && !(c is Transform)) Remap(c, map);
+				if (pair.Key is Component c && !(c is Transform)) Remap(c, (Component)pair.Value, map);
 			if (position.HasValue) copy.transform.position = position.Value;
 			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
 			if (source.activeSelf) copy.SetActive(true);
@@ -345,9 +345,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Copies a script's serialized fields, pointing references inside the copy at the copy.</summary>
-		static void Remap(Component clone, Dictionary<Object, Object> map)
+		static void Remap(Component source, Component clone, Dictionary<Object, Object> map)
 		{
-			Component source = (Component)map.First(p => p.Value == (Object)clone).Key;
 			if (source.GetType().Assembly == typeof(Host).Assembly) return;
 			for (Type t = source.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))

@@ -190,8 +190,6 @@ namespace UnityEngine
 		public static int Abs(int i) => Math.Abs(i);
 		public static float Atan(float f) => (float)Math.Atan(f);
 		public static float Sqrt(float f) => (float)Math.Sqrt(f);
-		public static float Min(float a, float b) => a < b ? a : b;
-		public static float Max(float a, float b) => a > b ? a : b;
 		public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
 	}
 

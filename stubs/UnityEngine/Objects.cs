@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace UnityEngine
@@ -202,8 +201,6 @@ namespace UnityEngine
 		}
 		public Vector3 forward => rotation * Vector3.forward;
 		public Transform root => _parent == null ? this : _parent.root;
-		public int childCount => children.Count;
-		public Transform GetChild(int i) => children[i];
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
 		/// <summary>The world position, rotation and scale stay as they were, as in Unity.</summary>

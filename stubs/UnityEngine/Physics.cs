@@ -96,8 +96,6 @@ namespace UnityEngine
 	public struct RaycastHit2D
 	{
 		public Collider2D collider { get; internal set; }
-		public Vector2 point { get; internal set; }
-		public float distance { get; internal set; }
 		public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
 	}
 
@@ -119,7 +117,7 @@ namespace UnityEngine
 					float t = dir == Vector2.zero ? (c.OverlapPoint(origin) ? 0 : -1) : c.Hit(origin, dir, distance);
 					if (t < 0 || t >= best) continue;
 					best = t;
-					hit = new RaycastHit2D { collider = c, point = origin + dir * t, distance = t };
+					hit = new RaycastHit2D { collider = c };
 				}
 			return hit;
 		}

@@ -40,7 +40,6 @@ namespace UnityEngine
 		public static Touch[] touches { get; internal set; } = new Touch[0];
 		public static int touchCount => touches.Length;
 		public static Touch GetTouch(int index) => touches[index];
-		public static bool GetMouseButton(int button) => button == 0 && held;
 		public static bool GetMouseButtonDown(int button) => button == 0 && down;
 		public static bool GetMouseButtonUp(int button) => button == 0 && up;
 		/// <summary>Only "Fire1" is set up, as the left mouse button.</summary>
@@ -144,13 +143,10 @@ namespace UnityEngine
 	/// <summary>Reads file:// URLs only; there is no network here.</summary>
 	public class WWW
 	{
-		public readonly string url, error;
 		public readonly byte[] bytes;
 		public WWW(string url)
 		{
-			this.url = url;
 			if (url.StartsWith("file://")) bytes = File.ReadAllBytes(url.Substring("file://".Length));
-			else error = "only file:// URLs can be read here";
 		}
 		public Texture2D texture => new Texture2D { bytes = bytes };
 	}
