@@ -172,6 +172,7 @@ public class GameManager : MonoBehaviour {
 			//If instance already exists and it's not this:
 		else if(this != _instance){
 			Destroy(gameObject);
+			return;
 		}
 
 		// Load comes before the test reset so the reset overwrites stored data, and both come

@@ -67,17 +67,27 @@ public class SaveAndMenuTests : SceneTest
 	}
 
 	[Fact]
-	public void ASecondManagerDestroysItselfAndATestResetOverwritesTheSave()
+	public void ASecondManagerOnlyDestroysItselfAndATestResetOverwritesTheSave()
 	{
+		static GameObject TestReset()
+		{
+			GameObject go = Obj("GameManager");
+			Add<GameManager>(go, m => { m.data = new GameData(); m.isTestReset = true; });
+			Wake(go);
+			return go;
+		}
 		GameManager first = Manager();
 		first.setSceneByName("scene4");
 		first.save();
-		GameObject second = Obj("second");
-		Add<GameManager>(second, m => { m.data = new GameData(); m.isTestReset = true; });
-		Wake(second);
+		GameObject second = TestReset();
 		Host.Frame();
 		Assert.False(second);
 		Assert.Same(first, GameManager.instance);
+		Assert.Equal("scene1", Application.loadedLevelName);
+		Host.Reset("scene1");
+		Assert.Equal("scene4", Manager().data.currentScene);
+		Host.Reset("scene1");
+		TestReset();
 		Assert.Equal("scene1", Relaunch().data.currentScene);
 	}
 
@@ -126,6 +136,25 @@ public class SaveAndMenuTests : SceneTest
 		Click(open.gameObject);
 		Assert.Equal("scene2", Application.loadedLevelName);
 		Assert.Equal("scene2", GameManager.instance.data.currentScene);
+	}
+
+	[Fact]
+	public void ATapOnStageOneLandsThereThoughTheSaveNamesAnotherSceneWithItsOwnManager()
+	{
+		Cam();
+		Manager().setSceneByName("scene2");
+		GameManager.instance.save();
+		MenuLoadSceneScript first = StageButton("scene1", 0, 0);
+		Wake(Add<MouseTouchHandle>(Obj("touch")).gameObject);
+		Host.Frame();
+		Click(first.gameObject);
+		Assert.Equal("scene1", Application.loadedLevelName);
+		GameObject hero = Obj("main char 2");
+		Manager("scene1 GameManager");
+		Wake(hero);
+		Host.Frame();
+		Assert.Equal("scene1", Application.loadedLevelName);
+		Assert.True(hero);
 	}
 
 	[Fact]
