@@ -313,6 +313,7 @@ public class CharBehaviourScript3 : MonoBehaviour {
 			if (!follow.isFixedFollow) {
 				follow.distance = distancecheckpointCamera;
 			}
+			_followAxis = GameManager.instance.data.camAxis;
 			follow.setFollowAxis (GameManager.instance.data.camAxis);
 			Camera.main.transform.position = GameManager.instance.data.camPos.V3;
 			cpCamPos = GameManager.instance.data.camPos.V3;

@@ -101,20 +101,25 @@ public class CheckpointTests : SceneTest
 	[Fact]
 	public void ALaunchResumesAtTheSavedCheckpoint()
 	{
-		Reached();
+		var saved = new Stage();
+		saved.follow.setFollowAxis(FollowScript.FollowAxis.XY);
+		Reached(saved);
 		Host.Reset("scene1");
 		var s = new Stage(-3, 0, false);
-		s.follow.setFollowAxis(FollowScript.FollowAxis.XY);
+		s.follow.setFollowAxis(FollowScript.FollowAxis.Y);
 		cp5Script cp = s.Checkpoint(2, 3);
 		s.character.cps = new GameObject("cps").AddComponent<CPManagerScript>();
 		s.character.cps.cps = new[] { s.Checkpoint(9, 1), cp };
 		s.Wake();
 		Assert.Same(cp.gameObject, s.character.checkpoint);
 		Assert.Equal(new Vector3(2, 0, 0), s.hero.transform.position);
-		Assert.Equal(FollowScript.FollowAxis.X, s.follow.followAxis);
+		Assert.Equal(FollowScript.FollowAxis.XY, s.follow.followAxis);
 		Assert.Equal(2f, s.camera.transform.position.x, 3);
 		Assert.Equal(2f, s.follow.minX);
 		Assert.Equal(2 - 5 * Camera.main.aspect, s.character.blockWall.transform.position.x, 4);
+		s.character.dieTree();
+		Host.Run(3.1f);
+		Assert.Equal((new Vector3(2, 0, 0), FollowScript.FollowAxis.XY), (s.hero.transform.position, s.follow.followAxis));
 	}
 
 	[Fact]
