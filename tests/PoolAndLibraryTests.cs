@@ -170,6 +170,9 @@ public class PoolAndLibraryTests : SceneTest
 		Assert.Equal((-2.25f, -2.25f), (curve[2].inTangent, curve[2].outTangent));
 		Assert.Equal((-4f, 0f), (curve[3].inTangent, curve[3].outTangent));
 		Assert.Equal(TangentMode.Smooth, KeyframeUtil.GetKeyTangentMode(curve[2], 1));
+		var plain = new AnimationCurve(new Keyframe(1, 1, 10, 10), KeyframeUtil.GetNew(3, 5, TangentMode.Linear));
+		plain.UpdateAllLinearTangents();
+		Assert.Equal((10f, 10f, 2f), (plain[0].inTangent, plain[0].outTangent, plain[1].inTangent));
 	}
 
 	[Fact]
