@@ -84,8 +84,7 @@ public class SaveAndMenuTests : SceneTest
 		Assert.False(second);
 		Assert.Same(first, GameManager.instance);
 		Assert.Equal("scene1", Application.loadedLevelName);
-		Host.Reset("scene1");
-		Assert.Equal("scene4", Manager().data.currentScene);
+		Assert.Equal("scene4", Relaunch().data.currentScene);
 		Host.Reset("scene1");
 		TestReset();
 		Assert.Equal("scene1", Relaunch().data.currentScene);
