@@ -30,12 +30,12 @@ public class ButtonControler : MonoBehaviour
 			Vector2 pos2 = new Vector2(pos.x,pos.y);
 			// Compares the own collider with the OverlapPoint result, true only when the touch is
 			// on this box.
-			if ((collider2D == box.OverlapPoint(pos2)) && !pressed)
+			if ((collider2D == box.OverlapPoint(pos2)) && !pressed && Input.GetTouch(0).phase == TouchPhase.Began)
 			{
 				pressed = true;
 			}
 		}
-		else if (Input.GetButton("Fire1"))
+		else if (Input.GetMouseButtonDown(0))
 		{
 			Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			Vector2 pos2 = new Vector2(pos.x,pos.y);
@@ -58,8 +58,8 @@ public class ButtonControler : MonoBehaviour
 			else if (name.Equals("rate")) {
 				Rate();
 			}
-			// Cleared in the same frame, so each press acts once, yet holding the touch presses
-			// again each frame.
+			// Cleared in the same frame; only the frame a touch or click begins presses, so a held
+			// press acts once.
 			pressed = false;
 		}
 	}

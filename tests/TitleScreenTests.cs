@@ -50,6 +50,8 @@ public class TitleScreenTests : SceneTest
 		Assert.Empty(Host.openedURLs);
 		Host.Touches(new Touch(OnScreen(rate.gameObject), TouchPhase.Began));
 		Host.Frame();
+		Host.Touches(new Touch(OnScreen(rate.gameObject), TouchPhase.Stationary));
+		Host.Run(0.1f);
 		Assert.Equal("https://www.facebook.com/examplegamepage", Host.openedURLs.Single());
 		Host.Touches();
 		Host.Run(2);
@@ -60,7 +62,8 @@ public class TitleScreenTests : SceneTest
 	public void MoreGamesOpensItsUrl()
 	{
 		var (_, more) = Title("moregame");
-		Click(more.gameObject);
+		Host.Mouse(OnScreen(more.gameObject), true);
+		Host.Run(0.1f);
 		Assert.StartsWith("https://play.google.com/store/apps/developer", Host.openedURLs.Single());
 	}
 
