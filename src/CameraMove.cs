@@ -17,7 +17,7 @@ public class CameraMove : MonoBehaviour {
 	public float maxY;
 	public bool isBound;
 	
-	private float moveSpeed;
+	private float moveSpeed = 2;
 	private bool isMoving;
 	private Vector3 targetMove;
 	private Vector3 moveDirection;
@@ -41,9 +41,8 @@ public class CameraMove : MonoBehaviour {
 			
 			transform.position = Vector3.Lerp(transform.position, tempTarget, Time.deltaTime) ;
 			
-			// Exact vector equality; the move ends only if the position lands exactly on the
-			// target.
-			if(transform.position.Equals(targetMove)){
+			// The move ends once the target no longer lies ahead along moveDirection.
+			if(Vector3.Dot(targetMove - transform.position, moveDirection) <= 0){
 				isMoving = false;
 			}
 		}else{		// neu ko di day thi follow the.

@@ -252,6 +252,13 @@ public class CameraAndBackgroundTests : SceneTest
 			Host.Frame();
 			Assert.Equal((stage1, three, moved, 1f), (cam.transform.position.x, other.transform.position.x, mover.transform.position.x, mover.transform.position.y));
 		}
+		mover.SendMessage("setMoveTo", new Vector3(8, 1, 0));
+		Host.Run(0.5f);
+		Assert.Equal(9f, mover.transform.position.x, 2);
+		Host.Run(1);
+		hero.transform.position = new Vector3(5, 5, 0);
+		Host.Frame();
+		Assert.Equal(5f, mover.transform.position.x);
 		cp.move();
 		Host.Run(1);
 		Assert.Equal(3f, lift.transform.position.y, 2);
