@@ -23,9 +23,8 @@ public class ClockScript : MonoBehaviour, ITest {
 		GameObject go = particleDie.Spawn(bloodPlace.transform.position);
 		go.particleSystem.Play();
 		gameObject.SetActive(false);
-		// The sound plays after SetActive(false); whether it is heard depends on the AudioSource
-		// on the object just disabled.
-		audio.PlayOneShot(audioDie);
+		// The object's own AudioSource is now disabled, so the sound plays from a point instead.
+		AudioSource.PlayClipAtPoint(audioDie, transform.position);
 	}
 
 	public void reset() {

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -139,7 +140,7 @@ public class ShooterAndEnemyTests : HeroTest
 		GameObject man = Stage.Thing("axe man", 0, 0, false), clockObj = Stage.Thing("clock", 2, 0, false), axeObj = Stage.Thing("axe", 1, 0, false);
 		GameObject sap = Stage.Thing("sap", 4, 3, true, true);
 		var axeMan = Script<AxeManScript>(man, m => { m.particleDie = blood; m.bloodPlace = man; });
-		var clock = Script<ClockScript>(clockObj, c => { c.particleDie = blood; c.bloodPlace = clockObj; });
+		var clock = Script<ClockScript>(clockObj, c => { c.particleDie = blood; c.bloodPlace = clockObj; c.audioDie = Clip("tick"); });
 		var trap = Script<baysapScript>(sap, b => b.clock = clockObj);
 		Script<AxeScript>(axeObj, a => { a.particleDie = blood; a.bloodPlace = axeObj; a.axeman = axeMan; });
 		Host.Frame();
@@ -150,6 +151,7 @@ public class ShooterAndEnemyTests : HeroTest
 		Assert.True(Killed());
 		Host.Trigger(axeObj, clockObj);
 		Assert.False(man.activeSelf || clockObj.activeSelf);
+		Assert.Equal(clock.audioDie, GameObject.Find("One shot audio").audio.played.Single());
 		Assert.Equal(2, GameObject.FindObjectOfType<ParticleSystem>() is ParticleSystem p && p.IsAlive() ? 2 : 0);
 		Host.Trigger(s.hero, sap);
 		Assert.True(sap.rigidbody2D.isKinematic);

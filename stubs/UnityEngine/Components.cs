@@ -53,7 +53,7 @@ namespace UnityEngine
 			new AudioClip { name = name };
 	}
 
-	/// <summary>Plays nothing; played lists every clip it was asked to play, in order.</summary>
+	/// <summary>Plays nothing; played lists every clip it was asked to play while enabled, in order.</summary>
 	public class AudioSource : Behaviour
 	{
 		public List<AudioClip> played = new List<AudioClip>();
@@ -64,12 +64,16 @@ namespace UnityEngine
 
 		public void Play()
 		{
+			if (!isActiveAndEnabled) return;
 			played.Add(clip);
 			isPlaying = true;
 		}
 		public void Stop() => isPlaying = false;
-		public void PlayOneShot(AudioClip clip) => played.Add(clip);
-		public void PlayOneShot(AudioClip clip, float volumeScale) => played.Add(clip);
+		public void PlayOneShot(AudioClip clip) { if (isActiveAndEnabled) played.Add(clip); }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { if (isActiveAndEnabled) played.Add(clip); }
+		/// <summary>As in Unity, a new object "One shot audio" at the position plays the clip.</summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) =>
+			new GameObject("One shot audio") { transform = { position = position } }.AddComponent<AudioSource>().PlayOneShot(clip);
 	}
 
 	/// <summary>Alive for duration seconds after Play.</summary>
