@@ -70,6 +70,7 @@ public class FollowScript : MonoBehaviour
 						// when the sign flips.
 						tempFixedCheck1 = Vector3.Cross (targetPos, tempCheckPos).z;
 				} else if (isFixedFollow && isFollow) {
+						fixedCheckDist = fixedFollowPos.position - gameObject.transform.position;
 						distance = fixedCheckDist;
 				}
 		}

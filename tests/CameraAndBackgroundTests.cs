@@ -91,6 +91,13 @@ public class CameraAndBackgroundTests : SceneTest
 		target.transform.position = new Vector3(2, 3, 0);
 		Host.Frame();
 		Assert.True(follow.isFollow);
+
+		var following = Stage.Thing("from the start", 0, 2, false).AddComponent<FollowScript>();
+		following.targetFollow = target;
+		following.isFixedFollow = true;
+		following.fixedFollowPos = follow.fixedFollowPos;
+		Host.Frame();
+		Assert.Equal(new Vector3(0, 3, 0), following.transform.position);
 	}
 
 	[Fact]
