@@ -132,10 +132,10 @@ public class MainCharControl : MonoBehaviour {
 
     }
     public void stopRun(){
+        if(isDrag) {
+            isDrag = false;
+        }
         if(grounded) {
-            if(isDrag) {
-                isDrag = false;
-            }
             if(curOrder != MoveOrder.None)
                 curOrder = MoveOrder.None;
             if(moveState != Move.Stand )

@@ -57,6 +57,23 @@ public class HeroControlTests : SceneTest
 	}
 
 	[Fact]
+	public void ASwipeLetGoInTheAirLeavesNoDragForTheNextPress()
+	{
+		var s = new Stage();
+		s.control.isControlButton = false;
+		Vector3 centre = Camera.main.WorldToScreenPoint(Vector3.zero);
+		Host.Mouse(centre, true);
+		Host.Frame();
+		Host.Trigger(s.feet, s.ground, "Exit");
+		Host.Mouse(centre, false);
+		Host.Frame();
+		Host.Trigger(s.feet, s.ground);
+		Host.Mouse(Camera.main.WorldToScreenPoint(new Vector3(2, 0, 0)), true);
+		Host.Frame();
+		Assert.Equal(MainCharControl.MoveOrder.None, s.control.curOrder);
+	}
+
+	[Fact]
 	public void TheJumpButtonJumpsOnlyFromTheGround()
 	{
 		var s = new Stage();
