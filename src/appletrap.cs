@@ -45,6 +45,7 @@ public class appletrap : MonoBehaviour, ITest {
 	}
 
 	public void reset(){
+		CancelInvoke("deActive");
         gameObject.SetActive(true);
 		rigidbody2D.collider2D.isTrigger=false;
 		isActive=false;

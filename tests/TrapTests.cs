@@ -37,6 +37,10 @@ public class TrapTests : HeroTest
 		Reset(apple);
 		Assert.True(apple.gameObject.activeSelf && apple.rigidbody2D.isKinematic && !apple.collider2D.isTrigger);
 		Assert.Equal(new Vector3(3, 2, 0), apple.transform.position);
+		Host.Collide(apple.gameObject, Tagged("ground"));
+		Reset(apple);
+		Host.Run(1.1f);
+		Assert.True(apple.gameObject.activeSelf);
 	}
 
 	[Fact]
