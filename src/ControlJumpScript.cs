@@ -34,8 +34,8 @@ public class ControlJumpScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Input.touchCount > 0) {
-			// Every touch overwrites pressed, so the last touch decides; a second finger elsewhere
-			// can release the button.
+			// The search stops at a touch on the button, so a second finger elsewhere does not
+			// release it.
 			for(int i=0; i< Input.touchCount; i++){
 				Vector3 worldPosition = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
 				Vector2 point = new Vector2( worldPosition.x, worldPosition.y);
@@ -46,6 +46,7 @@ public class ControlJumpScript : MonoBehaviour {
 					{
 						pressed=true;
 					}
+					break;
 				}
 				else
 				{

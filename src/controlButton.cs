@@ -50,7 +50,8 @@ public class controlButton : MonoBehaviour
 	{
 		if (Input.touchCount > 0)
 		{
-			// Each touch is checked, so moving and jumping can happen together.
+			// Each touch is checked until one is on this button, so moving and jumping can happen
+			// together.
 			for(int i=0; i < Input.touchCount; i++)
 			{
 				Vector3 pos = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
@@ -61,6 +62,7 @@ public class controlButton : MonoBehaviour
 					{
 						pressed = true;
 					}
+					break;
 				}
 				else if (jump.collider2D != box.OverlapPoint(pos2)) {
 					if (pressed)

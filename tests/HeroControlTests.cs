@@ -77,10 +77,11 @@ public class HeroControlTests : SceneTest
 	public void TheJumpButtonJumpsOnlyFromTheGround()
 	{
 		var s = new Stage();
-		var (_, _, jump) = Buttons(s);
-		Hold(jump);
+		var (_, right, jump) = Buttons(s);
+		Vector2 elsewhere = new Vector2(Screen.width / 2, Screen.height / 2);
+		Host.Touches(new Touch(OnScreen(jump.gameObject), TouchPhase.Stationary), new Touch(OnScreen(right.gameObject), TouchPhase.Stationary), new Touch(elsewhere, TouchPhase.Stationary));
 		Host.Run(0.04f);
-		Assert.True(s.hero.rigidbody2D.velocity.y > 0);
+		Assert.True(s.hero.rigidbody2D.velocity.y > 0 && s.hero.rigidbody2D.velocity.x > 0);
 		Host.Trigger(s.feet, s.ground, "Exit");
 		Host.Run(0.2f);
 		Assert.True(s.control.isJump);
