@@ -105,6 +105,7 @@ public class Trap3_1Script : MonoBehaviour,ITest {
         isCameraDone = false;
 
         transform.position = startPoint;
+        rigidbody2D.isKinematic = false;
         rigidbody2D.velocity = Vector3.zero;
        camera.rigidbody2D.velocity = Vector3.zero;
 	}

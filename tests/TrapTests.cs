@@ -147,7 +147,8 @@ public class TrapTests : HeroTest
 		Assert.Equal(new Vector3(0, 29.5f, -10), s.camera.transform.position);
 		Reset(climb);
 		Trap3_1Script.isActive = true;
-		Host.Frame();
+		Host.Run(0.1f);
+		Assert.True(climb.transform.position.y > 28);
 		climb.stop();
 		Assert.Equal(Vector2.zero, climb.rigidbody2D.velocity);
 	}
