@@ -208,8 +208,9 @@ public class CharBehaviourScript1 : MonoBehaviour {
 	}
 	public void dieTree()
 	{
-		// No isDie guard here, so a second call plays the sound again and schedules a second
-		// reload.
+		// A hero already dead does not die again, so the sound and the reload come once.
+		if(isDie)
+			return;
 		audio.PlayOneShot(dieClip);
 		isDie = true;
 		animator.SetBool("isStand",false);

@@ -81,6 +81,8 @@ public class FirstStagesTests : SceneTest
 
 		hero = FirstHero<CharBehaviourScript1>(0, -4);
 		Assert.True(hero.isDie);
+		Host.Run(0.1f);
+		Assert.Single(hero.audio.played);
 	}
 
 	[Fact]
