@@ -199,6 +199,8 @@ public class CharBehaviourScript2 : MonoBehaviour {
 	}
 	public void dieTree()
 	{
+		if(isDie)
+			return;
 		audio.PlayOneShot(dieClip);
 		isDie = true;
 		animator.SetBool("isStand",false);
