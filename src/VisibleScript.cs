@@ -14,9 +14,10 @@ public class VisibleScript : MonoBehaviour {
 		isVis = render.isVisible;
 	}
 	/// <summary>
-	/// Disabling stops Update, so isVis keeps its last value while off-screen.
+	/// Disabling stops Update, so isVis is cleared here and stays false while off-screen.
 	/// </summary>
 	void OnBecameInvisible(){
+		isVis = false;
 		enabled = false;
 	}
 	void OnBecameVisible(){

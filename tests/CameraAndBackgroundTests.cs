@@ -358,7 +358,7 @@ public class CameraAndBackgroundTests : SceneTest
 		thing.GetComponent<SpriteRenderer>().isVisible = false;
 		Host.Frame();
 		Assert.False(visible.enabled);
-		Assert.True(visible.isVis);
+		Assert.False(visible.isVis);
 		thing.GetComponent<SpriteRenderer>().isVisible = true;
 		Host.Frame();
 		Assert.True(visible.enabled);
