@@ -54,6 +54,8 @@ public class bomScript : MonoBehaviour,ITest {
 	public void reset()
 	{
 		isNearDiamond=false;
+		isNearGate=false;
+		isNearChar=false;
 		// Reactivate before moving so the bomb reappears at its start.
 		gameObject.SetActive (true);
 		transform.position=startpoint;

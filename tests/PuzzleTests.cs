@@ -103,6 +103,9 @@ public class PuzzleTests : SceneTest
 		bomb.reset();
 		Assert.True(bomb.gameObject.activeSelf);
 		Assert.Equal(new Vector3(6, 1, 0), bomb.transform.position);
+		s.character.isDie = false;
+		bomb.SendMessage("explosion");
+		Assert.False(s.character.isDie);
 	}
 
 	[Fact]
