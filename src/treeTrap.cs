@@ -68,6 +68,7 @@ public class treeTrap : MonoBehaviour,ITest {
 		audio.PlayOneShot(trapClip);
 	}
 	public void reset(){
+		CancelInvoke("setDeactive");
 		isDie=false;
 		isFirstTime=true;
 		isPlayClip=false;
