@@ -92,10 +92,10 @@ public class FollowScript : MonoBehaviour
 					// moveSpeed units ahead. At speed 2 and 60 fps that is about 0.033 units per
 					// frame.
 					gameObject.transform.position = Vector3.Lerp (gameObject.transform.position, tempTarget, Time.deltaTime);
-					moveCheck2 = Vector3.Cross (gameObject.transform.position, targetMove).z;
-					// A negative product means the cross sign flipped, so the object has passed
-					// targetMove's line through the origin. This is the arrival test, not a
-					// distance check.
+					moveCheck2 = Vector3.Dot (targetMove - gameObject.transform.position, moveDirection);
+					// A negative product means the sign flipped, so targetMove no longer lies
+					// ahead: the object has passed it. This is the arrival test, not a distance
+					// check.
 					if (moveCheck1 * moveCheck2 < 0) {
 							isMoving = false;
 							// The offset is measured again here so following resumes from the new
@@ -220,7 +220,7 @@ public class FollowScript : MonoBehaviour
 			moveDirection.Normalize();
 			isMoving = true;
 			// The side is recorded now, and Update ends the move when it flips.
-			moveCheck1 = Vector3.Cross (gameObject.transform.position,targetMove).z;
+			moveCheck1 = Vector3.Dot (targetMove - gameObject.transform.position, moveDirection);
 		}
 		public void setMoveBy (Vector3 delta)
 		{

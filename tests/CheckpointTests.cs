@@ -185,11 +185,11 @@ public class CheckpointTests : SceneTest
 	[Fact]
 	public void TheRepeatTriggerGlidesToTheCheckpointViewAndShiftsBackByTheBoxes()
 	{
-		var (s, cp, trap) = Reached(new Stage(0, 2));
+		var (s, cp, trap) = Reached();
 		s.follow.isBound = true;
 		s.follow.maxX = 8;
 		s.follow.maxY = 9;
-		GameObject zone = Stage.Thing("repeat", 6, 2, false);
+		GameObject zone = Stage.Thing("repeat", 6, 0, false);
 		var repeat = zone.AddComponent<S4C3Repeat>();
 		repeat.firstBox = new GameObject("box");
 		repeat.dupFirstBox = new GameObject("box 2");
@@ -199,7 +199,7 @@ public class CheckpointTests : SceneTest
 		repeat.character = s.character;
 		repeat.cp1 = cp;
 		Host.Frame();
-		s.hero.transform.position = new Vector3(12, 2, 0);
+		s.hero.transform.position = new Vector3(12, 0, 0);
 		trap.transform.position = Vector3.zero;
 		Host.Frame();
 		Assert.Equal(8f, s.camera.transform.position.x);
