@@ -44,9 +44,8 @@ public class BttMoveScript : MonoBehaviour {
 			transform.localPosition = Vector3.Lerp(transform.localPosition, tempTarget, Time.deltaTime);
 			
 			// Kiem tra diem den
-			tempCheck = Vector3.Cross(transform.localPosition, targetMove).z;
-			// If the start value was zero, the product never goes negative and the move never
-			// ends.
+			// The sign flips once targetMove no longer lies ahead, so the product goes negative.
+			tempCheck = Vector3.Dot(targetMove - transform.localPosition, moveDirection);
 			if( moveCheck * tempCheck < 0 ){
 				isMoving = false;
 				if(isShow)	{
@@ -69,11 +68,11 @@ public class BttMoveScript : MonoBehaviour {
 		targetMove = target;		
 		
 		
-		// Sign reference for the arrival test in moving.
-		moveCheck = Vector3.Cross(transform.localPosition, targetMove).z;
 		moveDirection = targetMove - transform.localPosition;
 		moveDirection.z = 0;
 		moveDirection.Normalize();
+		// Sign reference for the arrival test in moving.
+		moveCheck = Vector3.Dot(targetMove - transform.localPosition, moveDirection);
 		isMoving = true;
 		
 	}

@@ -113,7 +113,7 @@ public class PuzzleTests : SceneTest
 	{
 		GameObject gateB = Stage.Thing("gate_b", 0, 0), kim = new GameObject("kim");
 		kim.AddComponent<Animator>();
-		var gate = Thing<C4S1Gate>("gate", 2, 3, g => { g.targetShow = new Vector3(2, 3, 0); g.targetHide = new Vector3(2, 1, 0); g.normalSpeed = g.moveSpeed = 2; g.slowSpeed = 0.5f; g.source = g.audio; });
+		var gate = Thing<C4S1Gate>("gate", 0, 3, g => { g.targetShow = new Vector3(0, 3, 0); g.targetHide = new Vector3(0, 1, 0); g.normalSpeed = g.moveSpeed = 2; g.slowSpeed = 0.5f; g.source = g.audio; });
 		var clock = Thing<C4S1Clock>("clock", 4, 3, c => { c.targetShow = new Vector3(4, 3, 0); c.targetHide = new Vector3(4, 2, 0); c.moveSpeed = 2; c.kim = kim; c.gate = gate.gameObject; });
 		var opener = Thing<C4S1OpenGate>("opener", 6, 3, o => { o.targetShow = new Vector3(6, 3, 0); o.targetHide = new Vector3(6, 2, 0); o.moveSpeed = 2; });
 		Host.Frame();
