@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7 and 8: the camera and the backgrounds.</summary>
+/// <summary>The camera and the backgrounds.</summary>
 public class CameraAndBackgroundTests : SceneTest
 {
 	static (FollowScript, GameObject target) Follower(float x = 0, float y = 2)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 6: death, checkpoints and respawn.</summary>
+/// <summary>Death, checkpoints and respawn.</summary>
 public class CheckpointTests : SceneTest
 {
 	static UM_AdManager Ads => SA_Singleton<UM_AdManager>.instance;

@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9 and 10: the first stages' heroes, the cut scenes and the stage changes.</summary>
+/// <summary>The first stages' heroes, the cut scenes and the stage changes.</summary>
 public class FirstStagesTests : SceneTest
 {
 	static T FirstHero<T>(float x = 0, float y = 0) where T : MonoBehaviour

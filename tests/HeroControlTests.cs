@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 4 and 5: the hero's controls, the ground under him, pause and give up.</summary>
+/// <summary>The hero's controls, the ground under him, pause and give up.</summary>
 public class HeroControlTests : SceneTest
 {
 	static (controlButton left, controlButton right, ControlJumpScript jump) Buttons(Stage s)

@@ -5,7 +5,7 @@ using UnitySpineImporter;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 17 to 20: the object pool and effects, the Windows Phone helpers, curve tangents and Spine lookups.</summary>
+/// <summary>The object pool and effects, the Windows Phone helpers, curve tangents and Spine lookups.</summary>
 public class PoolAndLibraryTests : SceneTest
 {
 	[Fact]

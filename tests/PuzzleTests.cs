@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 15 and 16: switches, gates and keys; lifts, teleports and magnets.</summary>
+/// <summary>Switches, gates and keys; lifts, teleports and magnets.</summary>
 public class PuzzleTests : SceneTest
 {
 	readonly Stage s;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2 and 3: the save (GameManager, GameData, MyVector3, Singleton) and the stage menu.</summary>
+/// <summary>The save (GameManager, GameData, MyVector3, Singleton) and the stage menu.</summary>
 public class SaveAndMenuTests : SceneTest
 {
 	/// <summary>A player's restart: a new world over the same PlayerPrefs file.</summary>

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 13 and 14: shooters and enemies.</summary>
+/// <summary>Shooters and enemies.</summary>
 public class ShooterAndEnemyTests : HeroTest
 {
 	static GameObject Particle(string name)

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 1: the title screen.</summary>
+/// <summary>The title screen.</summary>
 public class TitleScreenTests : SceneTest
 {
 	class QuitProbe : MonoBehaviour

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11 and 12: drop traps and contact hazards, each with its cue, its kill and its reset.</summary>
+/// <summary>Drop traps and contact hazards, each with its cue, its kill and its reset.</summary>
 public class TrapTests : HeroTest
 {
 	static GameObject Tagged(string tag, float x = 0, float y = 0)
