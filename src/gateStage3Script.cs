@@ -16,9 +16,8 @@ public class gateStage3Script : MonoBehaviour
 	void Start ()
 	{
 		temp = target.transform.position - transform.position;
-		// 57.29578 turns radians into degrees; Abs keeps the angle from 0 to 90, so direction is
-		// lost. Example: dx 2, dy 2 gives 45.
-		angle = Mathf.Atan(Mathf.Abs(temp.y/temp.x))*57.29578f;
+		// Abs keeps the angle from 0 to 90, so direction is lost. Example: dx 2, dy 2 gives 45.
+		angle = Mathf.Atan(Mathf.Abs(temp.y/temp.x))*Mathf.Rad2Deg;
 	}
 	
 	// Update is called once per frame
@@ -31,7 +30,7 @@ public class gateStage3Script : MonoBehaviour
 		ani.SetTrigger ("active");
 		// Worked out again because the target may have moved since Start.
 		temp = target.transform.position - transform.position;
-		angle = Mathf.Atan(Mathf.Abs(temp.y/temp.x))*57.29578f;
+		angle = Mathf.Atan(Mathf.Abs(temp.y/temp.x))*Mathf.Rad2Deg;
 		transform.rotation = Quaternion.Euler( new Vector3(0f, 0f, angle) );
 	}
 
