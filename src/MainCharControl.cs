@@ -111,7 +111,7 @@ public class MainCharControl : MonoBehaviour {
     // dragDeltaFirst.y determine JUMP
         if( Input.touchCount>0 && !isControlButton ){
             originAxis = (Vector2)Camera.main.transform.position - deltaAxis;
-            input = (Vector2)Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position)- originAxis;
+            input = (Vector2)Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position)- originAxis;
             if (Input.GetTouch(0).phase.Equals(TouchPhase.Began)) {
                 isDrag = true;
                 lastInput = input;

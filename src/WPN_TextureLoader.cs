@@ -8,7 +8,7 @@ public class WPN_TextureLoader : EventDispatcher {
     private string _url;
 
     public static WPN_TextureLoader Create () {
-        return new GameObject ("WPN_TextureLoader").AddComponent<WPN_TextureLoader> () as WPN_TextureLoader;
+        return new GameObject ("WPN_TextureLoader").AddComponent<WPN_TextureLoader> ();
     }
 
     /// <summary>

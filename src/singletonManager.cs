@@ -149,7 +149,7 @@ public class GameManager : MonoBehaviour {
 		get {
 
 			if(_instance == null) {
-				_instance = GameObject.FindObjectOfType<GameManager>() as GameManager;
+				_instance = GameObject.FindObjectOfType<GameManager>();
 				DontDestroyOnLoad(_instance.gameObject);
 			}
 

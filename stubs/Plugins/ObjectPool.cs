@@ -22,7 +22,7 @@ public static class ObjectPoolExtensions
 		var list = pools[prefab] = new List<GameObject>();
 		for (int i = 0; i < initialPoolSize; i++)
 		{
-			var obj = (GameObject)Object.Instantiate(prefab);
+			var obj = Object.Instantiate(prefab);
 			obj.SetActive(false);
 			list.Add(obj);
 		}
