@@ -76,7 +76,6 @@ public class CharBehaviourScript3 : MonoBehaviour {
 		camera.transform.rotation = Quaternion.Euler (0, 0, 0);
 		isJumb = false;
 		isDie = false;
-		bool isOnGround = false;
 		offsetY = 0.0f;
 		isGravityDown = true;
 
@@ -115,11 +114,6 @@ public class CharBehaviourScript3 : MonoBehaviour {
 			SendMessage ("setIsGravityUp", false);
 		}
 
-	
-		float camHeight = Camera.main.orthographicSize;
-		float camWidth = Camera.main.aspect * camHeight;
-		
-		
 	}
 	public void die()
 	{

@@ -270,11 +270,6 @@ public class FollowScript : MonoBehaviour
 	public void setMoveTo(Vector3 target,float speed, string action)
 	{
 		this.action=action;
-		//camera chính
-		Camera camera = Camera.main;
-		float height = 2F * camera.orthographicSize;
-		float width = height * camera.aspect;
-		
 		this.targetPosition=target;
 		this.speed=speed;
 		// isFlipper is cleared so the action fires once on arrival.

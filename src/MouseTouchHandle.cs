@@ -8,7 +8,6 @@ public class MouseTouchHandle : MonoBehaviour {
 	void Update () {
         if (Input.GetMouseButtonDown(0)) {
        		Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-	        RaycastHit2D hit = Physics2D.Raycast(pos, Vector2.zero);
             startPos = pos ; 
         }
 	   	if(Input.GetMouseButtonUp(0)) {

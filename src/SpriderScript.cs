@@ -122,9 +122,8 @@ public class SpriderScript : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D coll) {
 		if (coll.gameObject.tag == "bullet") {
 			// Any bullet, including the spider's own reflected one, kills it.
-			Vector3 s = sprider.transform.localScale;
-				audio.PlayOneShot(boomClip);
-				setDie();
+			audio.PlayOneShot(boomClip);
+			setDie();
 		}
 	}
 

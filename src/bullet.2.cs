@@ -28,7 +28,7 @@ public class bullet : MonoBehaviour
 		{
 			player.PlayOneShot(boomClip);		
 			Invoke("destroyAfterSound", 0.1f);
-			GameObject boom=(GameObject)Instantiate(partical, gameObject.transform.position, Quaternion.identity);
+			Instantiate(partical, gameObject.transform.position, Quaternion.identity);
 			Destroy(gameObject);
 			
 		}else if(coll.gameObject.name=="main char 2"){
@@ -40,7 +40,7 @@ public class bullet : MonoBehaviour
 			coll.gameObject.GetComponent<CharBehaviourScript3>().dieTree();
 			GameObject.Find("frog").GetComponent<SpawnBullet>().stopShoot();
 			
-			GameObject boom=(GameObject)Instantiate(partical, gameObject.transform.position, Quaternion.identity);
+			Instantiate(partical, gameObject.transform.position, Quaternion.identity);
 			Destroy(gameObject);
 			
 		}else if(coll.gameObject.name=="wall"){
@@ -52,11 +52,11 @@ public class bullet : MonoBehaviour
 			
 			GameObject.Find("frog").GetComponent<SpawnBullet>().stopShoot();
 			
-			GameObject boom=(GameObject)Instantiate(partical, gameObject.transform.position, Quaternion.identity);
+			Instantiate(partical, gameObject.transform.position, Quaternion.identity);
 		}else if(coll.gameObject.name=="boom"){
 			player.PlayOneShot(boomClip);
 			Destroy(gameObject);
-			GameObject boom=(GameObject) Instantiate(partical, gameObject.transform.position, Quaternion.identity);
+			Instantiate(partical, gameObject.transform.position, Quaternion.identity);
 			
 
 			// The target receives "explosion" through SendMessage, so any component on it with

@@ -37,8 +37,6 @@ public class Trap3_1Script : MonoBehaviour,ITest {
 	void Update () {
         if (isActive && !isActive2)
         {
-                float step = 1f * Time.deltaTime; // điều chỉnh tốc độ zoom
-
                 // The trap and the camera climb together at 3 units per second.
                 rigidbody2D.velocity = moveVel;
                 camera.rigidbody2D.velocity = moveVel;
