@@ -20,9 +20,9 @@ public class S4C2Punch : MonoBehaviour {
 		// Both types push every 3 s. Type1 starts at 3 s and type2 at 4 s, so the two stay a
 		// second apart.
 		if ( type == Types.type1 )
-			InvokeRepeating("LaunchProjectile", 03.0f, 3);
+			InvokeRepeating("LaunchProjectile", 3.0f, 3);
 		else 
-			InvokeRepeating("LaunchProjectile", 04.0f, 3);
+			InvokeRepeating("LaunchProjectile", 4.0f, 3);
 	}
 	
 	// Update is called once per frame

@@ -49,7 +49,7 @@ public class Trap3_1Script : MonoBehaviour,ITest {
                     isActive2 = true;
                     isActive3 = true;
 
-                    rigidbody2D.velocity = idleVel; ;
+                    rigidbody2D.velocity = idleVel;
                     camera.rigidbody2D.velocity = idleVel;
                     rigidbody2D.isKinematic = true;
                 }

@@ -16,13 +16,13 @@ namespace UnitySpineImporter
 	    /// </summary>
 	    private Dictionary<string, SkinSlotAttachment> _attachments = null;
 
-		public SkinSlotAttachment this[string attahcmentName]
+		public SkinSlotAttachment this[string attachmentName]
 		{		    
 			get{
                 if (_attachments == null)
                     resetCache();
                 // Throws KeyNotFoundException for an unknown name. Check containsAttachment first.
-                return _attachments[attahcmentName];
+                return _attachments[attachmentName];
 			}
 		}
 
