@@ -41,7 +41,7 @@ public class CheckpointTests : SceneTest
 	[Fact]
 	public void DyingBringsTheHeroBackAtTheCheckpointThreeSecondsLaterWithItsObjectsReset()
 	{
-		var (s, cp, trap) = Reached();
+		var (s, _, trap) = Reached();
 		trap.transform.position = new Vector3(7, 1, 0);
 		s.follow.setFollowAxis(FollowScript.FollowAxis.XY);
 		s.hero.transform.position = new Vector3(5, 0, 0);

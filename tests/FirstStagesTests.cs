@@ -89,7 +89,8 @@ public class FirstStagesTests : SceneTest
 	public void TheStage3HeroKeepsTheMountainInViewDiesByItsHazardsAndJumpsAgainOffItsSurfaces()
 	{
 		Cam();
-		GameObject mountain = Stage.Thing("nui_dai", 2, 1, false), moon = Stage.Thing("moon", 0, 0, false);
+		GameObject mountain = Stage.Thing("nui_dai", 2, 1, false);
+		Stage.Thing("moon", 0, 0, false);
 		GameObject heroObj = Stage.Thing("main char 2", 0, 0);
 		heroObj.SetActive(false);
 		heroObj.AddComponent<Animator>();

@@ -64,7 +64,7 @@ public class PoolAndLibraryTests : SceneTest
 		fx.CreatePool();
 		GameObject pooled = fx.Spawn(Vector3.zero);
 		pooled.particleSystem.Play();
-		GameObject once = (GameObject)UnityEngine.Object.Instantiate(fx);
+		GameObject once = UnityEngine.Object.Instantiate(fx);
 		once.AddComponent<destroyParticleScript>();
 		GameObject timed = new GameObject("timed");
 		timed.AddComponent<AutoDestroyScript>().delay = 1;

@@ -66,7 +66,7 @@ public class ShooterAndEnemyTests : HeroTest
 		GameObject cupid = Stage.Thing("cupid", 0, 0, false);
 		cupid.AddComponent<SpriteRenderer>();
 		var anim = cupid.AddComponent<Animator>();
-		var thrower = cupid.AddComponent<cupidScript>();
+		cupid.AddComponent<cupidScript>();
 		GameObject bow = Stage.Thing("bow", -3, 1, true, true);
 		bow.AddComponent<bowScript>();
 		Host.Frame();
